@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
 using GrapeCity.ActiveReports;
 using GrapeCity.ActiveReports.Export.Excel.Page;
 using GrapeCity.ActiveReports.Rendering.IO;
@@ -105,10 +106,9 @@ namespace Windows_Exports
                 if (args.DataSetName == "DataSet2")
                 {
                     List<TimeInfo> _list = new List<TimeInfo>();
-                    // Convert.ToDateTime parses with the current culture, so the string's
-                    // day/month order must match it.
-                    _list.Add(new TimeInfo { Type = "开始时间", Value = Convert.ToDateTime("22/08/2017 09:00:00") });
-                    _list.Add(new TimeInfo { Type = "结束时间", Value = Convert.ToDateTime("22/08/2017 10:00:00") });
+                    // The strings put the day first, so they are parsed as en-GB whatever the current culture.
+                    _list.Add(new TimeInfo { Type = "开始时间", Value = Convert.ToDateTime("22/08/2017 09:00:00", CultureInfo.GetCultureInfo("en-GB")) });
+                    _list.Add(new TimeInfo { Type = "结束时间", Value = Convert.ToDateTime("22/08/2017 10:00:00", CultureInfo.GetCultureInfo("en-GB")) });
                     _list.Add(new TimeInfo { Type = "CV投用指标", Value =  0.95 });
                    
                     args.Data = _list;
@@ -179,9 +179,8 @@ namespace Windows_Exports
        private void tsbPrint_Click(object sender, EventArgs e)
        {
 
-           // Relative to the working directory, two levels up, unlike the path used for viewing
-           // and export.
-           string path = @"..\..\RdlReport1.rdlx";
+           // Relative to the working directory, the same path used for viewing and export.
+           string path = @"RdlReport1.rdlx";
 
            PageReport pageReport = new PageReport(new FileInfo(path));
            // Each new PageReport needs its own LocateData hookup or its data sets stay empty.
@@ -194,10 +193,11 @@ namespace Windows_Exports
            ((PrintDocument)(pageReport.Document.Printer)).DefaultPageSettings.Margins.Right = 0;
            ((PrintDocument)(pageReport.Document.Printer)).DefaultPageSettings.Margins.Top = 0;
 
-           // RawKind 0 marks the paper as custom so the Width and Height below take effect.
+           // RawKind 0 marks the paper as custom so the Width and Height below take effect. They are
+           // in hundredths of an inch: a 14 × 20 cm sheet.
            pageReport.Document.Printer.PaperSize.RawKind = 0;
-           pageReport.Document.Printer.PaperSize.Width = 14;
-           pageReport.Document.Printer.PaperSize.Height = 20;
+           pageReport.Document.Printer.PaperSize.Width = (int)(14 / 2.54 * 100);
+           pageReport.Document.Printer.PaperSize.Height = (int)(20 / 2.54 * 100);
 
            GrapeCity.ActiveReports.PrintExtension.Print(pageReport.Document, true, true);
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -25,10 +26,18 @@ public class Form1Tests
     [Fact]
     public void ViewerShowsRowsOfAllThreeDataSets()
     {
-        string shown = string.Join("\n", All(new Form1()).OfType<TextBox>().Select(box => box.Text));
+        Form1 form = new Form1();
+        string shown = string.Join("\n", All(form).OfType<TextBox>().Select(box => box.Text));
         Assert.Contains("T-80111.PV", shown);
         Assert.Contains("开始时间\t22/08/2017 09:00:00", shown);
         Assert.Contains("1\tSVCTL61\t838", shown);
+
+        // The day-first dates are read the same under a month-first culture.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
+        LocateDataSourceEventArgs args = new LocateDataSourceEventArgs { DataSourceName = "DataSource2", DataSetName = "DataSet2" };
+        try { form.LocateData(null, args); } finally { CultureInfo.CurrentCulture = culture; }
+        Assert.Equal(new DateTime(2017, 8, 22, 9, 0, 0), ((List<Form1.TimeInfo>)args.Data)[0].Value);
     }
 
     [Fact]
@@ -68,12 +77,18 @@ public class Form1Tests
             foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
                 (dialog.AcceptButton as Button)?.PerformClick();
         };
+        // Run from a folder that holds only the report, as viewing and export find it.
+        string folder = Environment.CurrentDirectory;
+        Directory.CreateDirectory("print");
+        File.Copy("RdlReport1.rdlx", Path.Combine("print", "RdlReport1.rdlx"), true);
+        Environment.CurrentDirectory = "print";
         Application.Idle += accept;
-        Click(new Form1(), "打印");
-        Application.Idle -= accept;
+        try { Click(new Form1(), "打印"); } finally { Application.Idle -= accept; Environment.CurrentDirectory = folder; }
         for (int i = 0; i < 60 && (!pdfs.Exists || pdfs.GetFiles("*.pdf").Length == before); i++, pdfs.Refresh())
             Thread.Sleep(1000);
         FileInfo pdf = pdfs.GetFiles("*.pdf").OrderBy(file => file.LastWriteTime).Last();
         Assert.Contains("/Type /Page", File.ReadAllText(pdf.FullName));
+        // A 14 × 20 cm sheet, in points.
+        Assert.Contains("/MediaBox [0 0 396 566]", File.ReadAllText(pdf.FullName));
     }
 }
