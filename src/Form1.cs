@@ -184,14 +184,14 @@ namespace Windows_Exports
 
            PageReport pageReport = new PageReport(new FileInfo(path));
            // Each new PageReport needs its own LocateData hookup or its data sets stay empty.
-           // Zeroing the margins lets the report use the whole sheet.
            pageReport.Document.LocateDataSource += this.LocateData;
 
 
-           ((PrintDocument)(pageReport.Document.Printer)).DefaultPageSettings.Margins.Bottom = 0;
-           ((PrintDocument)(pageReport.Document.Printer)).DefaultPageSettings.Margins.Left = 0;
-           ((PrintDocument)(pageReport.Document.Printer)).DefaultPageSettings.Margins.Right = 0;
-           ((PrintDocument)(pageReport.Document.Printer)).DefaultPageSettings.Margins.Top = 0;
+           // Zeroing the margins lets the report use the whole sheet.
+           pageReport.Document.Printer.DefaultPageSettings.Margins.Bottom = 0;
+           pageReport.Document.Printer.DefaultPageSettings.Margins.Left = 0;
+           pageReport.Document.Printer.DefaultPageSettings.Margins.Right = 0;
+           pageReport.Document.Printer.DefaultPageSettings.Margins.Top = 0;
 
            // RawKind 0 marks the paper as custom so the Width and Height below take effect. They are
            // in hundredths of an inch: a 14 × 20 cm sheet.
