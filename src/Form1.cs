@@ -156,7 +156,6 @@ namespace Windows_Exports
 
            // 定义导出格式， 导出EXCEL格式为.xls
            extensionSettings.FileFormat = FileFormat.Xls; 
-           GrapeCity.ActiveReports.Extensibility.Rendering.ISettings settings =extensionSettings; 
 
            // 定义导出扩展
            ExcelRenderingExtension renderingExtension = new ExcelRenderingExtension();
@@ -180,9 +179,7 @@ namespace Windows_Exports
        {
 
            // Relative to the working directory, the same path used for viewing and export.
-           string path = @"RdlReport1.rdlx";
-
-           PageReport pageReport = new PageReport(new FileInfo(path));
+           PageReport pageReport = new PageReport(new FileInfo("RdlReport1.rdlx"));
            // Each new PageReport needs its own LocateData hookup or its data sets stay empty.
            pageReport.Document.LocateDataSource += this.LocateData;
 
