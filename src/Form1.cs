@@ -190,9 +190,9 @@ namespace Windows_Exports
            pageReport.Document.Printer.DefaultPageSettings.Margins.Right = 0;
            pageReport.Document.Printer.DefaultPageSettings.Margins.Top = 0;
 
-           // RawKind 0 marks the paper as custom so the Width and Height below take effect. They are
+           // A custom paper kind lets the Width and Height below take effect. They are
            // in hundredths of an inch: a 14 × 20 cm sheet.
-           pageReport.Document.Printer.PaperSize.RawKind = 0;
+           pageReport.Document.Printer.PaperSize.RawKind = (int)PaperKind.Custom;
            pageReport.Document.Printer.PaperSize.Width = (int)(14 / 2.54 * 100);
            pageReport.Document.Printer.PaperSize.Height = (int)(20 / 2.54 * 100);
 
